@@ -12,18 +12,13 @@ namespace Obdalin.Applib.APTP01
         {
             return Run(getParam =>
             {
-                // ValueList is the guid of the row the move starts from; empty loads every row.
+                // ValueList is the guid of the row a move starts from; empty loads every row.
                 string sKeys = (string)sendParam["ValueList"];
+                TagDBMoveMethod loadMethod = (TagDBMoveMethod)sendParam["LoadMethod"];
                 string sSql = SqlSelect + Where(sendParam);
-                if (string.IsNullOrEmpty(sKeys))
-                { getParam["DataBrow"] = DBAccess.Query(sSql + " order by tp_no"); }
-                else
-                {
-                    TagDBMoveMethod loadMethod = (TagDBMoveMethod)sendParam["LoadMethod"];
-                    string sOp = loadMethod == TagDBMoveMethod.Prior ? "<" : loadMethod == TagDBMoveMethod.Next ? ">" : "=";
-                    sSql += " and tp_no" + sOp + "(select tp_no from mestp01h where guid=@p0) order by tp_no";
-                    getParam["DataBrow"] = DBAccess.Query(sSql, sKeys);
-                }
+                if (!string.IsNullOrEmpty(sKeys))
+                { sSql += " and tp_no" + (loadMethod == TagDBMoveMethod.Prior ? "<" : loadMethod == TagDBMoveMethod.Next ? ">" : "=") + "(select tp_no from mestp01h where guid=@p0)"; }
+                getParam["DataBrow"] = DBAccess.Query(sSql + " order by tp_no", sKeys);
             });
         }
         public ExchParam GetDataH(ExchParam sendParam)
@@ -59,7 +54,6 @@ namespace Obdalin.Applib.APTP01
             { getParam["ErrorText"] = ex.Message; }
             return getParam;
         }
-        // The form's own filter, given as SQL.
         private static string Where(ExchParam sendParam)
         {
             string sWhere = (string)sendParam["SqlWhere"];

@@ -27,7 +27,6 @@ namespace Obdalin.ClientLibrary
 
     public static class Client
     {
-        // Joins each function bar the form declares to the form's selected data container.
         public static void WriteFormControls(Type formType, BaseForm form)
         {
             foreach (FieldInfo fi in formType.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
@@ -38,15 +37,14 @@ namespace Obdalin.ClientLibrary
             }
         }
 
-        // The keyword window: lists what sql selects, narrows it to the keyField values that start with
-        // the typed text, and answers with the chosen row, or no row when nothing is chosen.
+        // The keyword window: answers with the row chosen, or no row when nothing is chosen.
         public static ExchTable OpenWin(string captions, string widths, string sql, string keyField)
         {
             ExchTable dtList = DBAccess.Query(sql);
             ExchTable dtWin = (ExchTable)dtList.Clone();
             string[] sCaptions = captions.Split(',');
             string[] sWidths = widths.Split(',');
-            Form frmWin = new Form { Text = "关键字窗体", Width = 300, Height = 400 };
+            Form frmWin = new Form { Text = "关键字窗体" };
             TextBox txtKey = new TextBox { Dock = DockStyle.Top };
             DataGridView grdWin = new DataGridView { Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, AutoGenerateColumns = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect };
             for (int i = 0; i < sCaptions.Length; i++)

@@ -7,11 +7,9 @@ namespace Obdalin.Controls
     public class BaseForm : DockContent
     {
         public DataContainer SelectDataConD;
-        // A filter that a form may set for its service calls.
         public string SqlWhere = "";
     }
 
-    // What the main window calls to open a form, as an MDI child or in its dock panel.
     public abstract class CallForm
     {
         public abstract void InstanceForm(Form mainForm, string formNo);

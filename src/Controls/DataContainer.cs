@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Obdalin.Framework;
 namespace Obdalin.Controls
 {
-    // Holds the rows of one table for the grids inside it, through one BindingSource.
     public class DataContainer : Panel
     {
         BindingSource bsData = new BindingSource();
@@ -17,7 +16,6 @@ namespace Obdalin.Controls
         public event AfterDataDeleteEventHandler AfterDataDelete;
         public event CancelEditEventHandler CancelEdit;
         public TagContainerType ContainerType;
-        // True when all rows are held at once, so moving needs no load.
         public bool DataAll;
         public TagEditMode DataEditMode { get; private set; }
 
@@ -68,7 +66,6 @@ namespace Obdalin.Controls
                     break;
             }
         }
-        // The row a load moves from: none when every row is loaded at once.
         public string DBMoveKeys(LoadBlockEventArgs e)
         { return DataAll || bsData.Current == null ? "" : this["guid"].ToString(); }
         public void ReLoad()
@@ -93,9 +90,11 @@ namespace Obdalin.Controls
             foreach (DataGridView grd in Controls.OfType<DataGridView>())
             { grd.EndEdit(); }
             bsData.EndEdit();
+            // Mono's grid shows an added row twice once it is ended, until the rows are read again.
+            bsData.ResetBindings(false);
             SaveRow?.Invoke(this, new SaveRowEventArgs());
         }
-        // The current row alone, keeping its RowState so the service knows an insert from an update.
+        // The RowState goes along, so the service knows an insert from an update.
         public ExchTable PackRow()
         {
             ExchTable dt = (ExchTable)dtData.Clone();
@@ -111,6 +110,9 @@ namespace Obdalin.Controls
         { bsData.ResetCurrentItem(); }
         public void DataCancel()
         {
+            // The cell being typed in is dropped first, or Mono's grid is left on a row that is gone.
+            foreach (DataGridView grd in Controls.OfType<DataGridView>())
+            { grd.CancelEdit(); }
             bsData.CancelEdit();
             dtData.RejectChanges();
             SetEditMode(TagEditMode.None);
@@ -128,7 +130,6 @@ namespace Obdalin.Controls
             }
         }
 
-        // The grids are typed in only while a row is added or edited.
         private void SetEditMode(TagEditMode mode)
         {
             DataEditMode = mode;

@@ -16,7 +16,6 @@ namespace Obdalin.Controls
         { FunMask = funMask; MenuQuery = menuQuery; }
     }
 
-    // The form's function bar: it works on the DataContainer that Client.WriteFormControls hands it.
     public class FunButtons : ToolStrip
     {
         static readonly string[] Captions = { "新增", "修改", "删除", "保存", "取消", "首笔", "上笔", "下笔", "末笔" };
@@ -58,7 +57,6 @@ namespace Obdalin.Controls
                 Items.Add(ddbQuery);
             }
         }
-        // While a row is added or edited only 保存 and 取消 are enabled.
         public bool IsEdit
         {
             set
