@@ -49,6 +49,7 @@ public class TP01Tests : IDisposable
     public void Opens_as_document_of_dock_panel()
     {
         DockPanel dockPanel = new DockPanel();
+        frmMain.Dispose();
         frmMain = new Form();
         frmMain.Controls.Add(dockPanel);
         frmMain.Show();

@@ -16,6 +16,7 @@ namespace Obdalin.Controls
         public event AfterDataDeleteEventHandler AfterDataDelete;
         public event CancelEditEventHandler CancelEdit;
         public TagContainerType ContainerType;
+        // True when every row is held at once, so moves need no load.
         public bool DataAll;
         public TagEditMode DataEditMode { get; private set; }
 
