@@ -100,14 +100,15 @@ namespace Obdalin.Forms
     {
         public override void InstanceForm(Form mainForm, string formNo)
         {
-            TP01A frmTestForm = new TP01A();
-            frmTestForm.MdiParent = mainForm;
-            frmTestForm.Show();
+            TP01A frmTP01A = new TP01A();
+            frmTP01A.MdiParent = mainForm;
+            frmTP01A.Show();
         }
 
-        public override void InstanceForm(Panel mainForm, string formNo)
+        public override void InstanceForm(Panel dockPanel, string formNo)
         {
-            TP01A frmTestForm = new TP01A();
-            frmTestForm.Show((DockPanel)mainForm, DockState.Document);}
+            TP01A frmTP01A = new TP01A();
+            frmTP01A.Show((DockPanel)dockPanel, DockState.Document);
+        }
     }
 }

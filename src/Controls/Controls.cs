@@ -13,7 +13,7 @@ namespace Obdalin.Controls
     public abstract class CallForm
     {
         public abstract void InstanceForm(Form mainForm, string formNo);
-        public abstract void InstanceForm(Panel mainForm, string formNo);
+        public abstract void InstanceForm(Panel dockPanel, string formNo);
     }
 
     public class TabTControl : TabControl
