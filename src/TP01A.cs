@@ -59,8 +59,8 @@ namespace Obdalin.Forms
         {
             // The local row is committed only after the service accepts it; on failure the
             // container stays in edit mode so the user can retry.
-            bool bLog = TP01Client.Instance.SaveDataH(dataTP01H.PackRow());
-            if (bLog)
+            bool bSaved = TP01Client.Instance.SaveDataH(dataTP01H.PackRow());
+            if (bSaved)
             { 
                 // The edit mode is read before DataSave, since saving may reset it and the switch
                 // below needs the mode the row had.
