@@ -33,7 +33,7 @@ namespace Obdalin.Forms
             if (ClientParam.IsSuccess)
             { dt = (ExchTable)ClientParam.GetParam["mestp01h"]; }
             else
-            { Obdalin.ClientLibrary.Clientlib.ErrorShow(ClientParam.GetParam); }
+            { Clientlib.ErrorShow(ClientParam.GetParam); }
             return dt;
         }
 
@@ -51,7 +51,7 @@ namespace Obdalin.Forms
             if (ClientParam.IsSuccess)
             { dt = (ExchTable)ClientParam.GetParam["DataBrow"]; }
             else
-            { Obdalin.ClientLibrary.Clientlib.ErrorShow(ClientParam.GetParam); }
+            { Clientlib.ErrorShow(ClientParam.GetParam); }
             return dt;
         }
         public bool DeleteH(string guid)
@@ -64,7 +64,7 @@ namespace Obdalin.Forms
             if (ClientParam.IsSuccess)
             { bokay = true; }
             else
-            { Obdalin.ClientLibrary.Clientlib.ErrorShow(ClientParam.GetParam); }
+            { Clientlib.ErrorShow(ClientParam.GetParam); }
             return bokay;
         }
         public bool SaveDataH(ExchTable dt)
@@ -78,7 +78,7 @@ namespace Obdalin.Forms
             if (ClientParam.IsSuccess)
             { bokay = true; }
             else
-            { Obdalin.ClientLibrary.Clientlib.ErrorShow(ClientParam.GetParam); }
+            { Clientlib.ErrorShow(ClientParam.GetParam); }
             return bokay;
         }
 
