@@ -17,14 +17,14 @@ namespace Obdalin.Forms
         }
         public static readonly TP01Client Instance = new TP01Client();
         AppProxy Proxy;
-        public ExchTable GetDataH(string valueList, TagDBMoveMethod loadMethod, string SqlWhere)
+        public ExchTable GetDataH(string valueList, TagDBMoveMethod loadMethod, string sqlWhere)
         {
             // Clears the previous call's parameters so values from an earlier request are not sent
             // again.
             ClientParam.InitilizeParam();
             ClientParam.SendParam.AddValueList(valueList);
             ClientParam.SendParam.AddLoadMethod(loadMethod);
-            ClientParam.SendParam.AddSqlWhere(SqlWhere);
+            ClientParam.SendParam.AddSqlWhere(sqlWhere);
             ClientParam.GetParam = Proxy.GetDataH(ClientParam.SendParam);
 
             ExchTable dt = null;
