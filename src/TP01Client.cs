@@ -69,8 +69,7 @@ namespace Obdalin.Forms
         }
         public bool SaveDataH(ExchTable dt)
         {
-            // Returns false after showing the error, which the form uses to veto its local save or
-            // delete.
+            // Returns false after showing the error, which the form uses to veto its local save.
             bool bokay = false;
             ClientParam.InitilizeParam();
             ClientParam.SendParam["mestp01h"] = dt;
